@@ -109,7 +109,7 @@ namespace SCADA_symulator
                     case 224:
                         {
                             txtWyjsciaAnalogowe.Text += "[" + i + "]  " + Tablica[i].ToString("X2") + " = " +
-                                                (100*Tablica[i]/255).ToString("F1") + "\r\n"; 
+                                                (100.0*Tablica[i]/255).ToString("F1") + "\r\n"; 
                         };
                         break;
 
@@ -199,7 +199,7 @@ namespace SCADA_symulator
                             iWyslijRamke(bb);
                             return;
                         }
-                        if ((adr + n) > Tablica.Length - 1)
+                        if ((adr + n) > Tablica.Length)
                         {
                             byte[] bb = new byte[5];
                             bb[0] = 7; bb[1] = 0x83; bb[2] = 2;
