@@ -41,9 +41,10 @@ namespace SCADA_symulator.Tests
             Get<Button>("btnOtworzPort").PerformClick();
             line.Open();
             Thread.Sleep(100);
-            Launcher.Launcher.PortOf(form).DiscardInBuffer();
+            SerialPort port = Launcher.Launcher.PortOf(form);
+            port.DiscardInBuffer();
             line.DiscardInBuffer();
-            return Launcher.Launcher.PortOf(form);
+            return port;
         }
 
         static byte[] Hex(string s)
@@ -60,12 +61,18 @@ namespace SCADA_symulator.Tests
             return BitConverter.ToString(b).Replace('-', ' ');
         }
 
+        // puts a frame on the line and, once it has reached the form's port, raises DataReceived there
+        void Deliver(SerialPort port, string frame)
+        {
+            byte[] b = Hex(frame);
+            line.Write(b, 0, b.Length);
+            for (int i = 0; i < 50 && port.BytesToRead < b.Length; i++) Thread.Sleep(10);
+            Launcher.Launcher.RaiseDataReceived(port);
+        }
+
         string Ask(string request, int count)
         {
-            SerialPort port = OpenPort();
-            line.Write(Hex(request), 0, 8);
-            for (int i = 0; i < 50 && port.BytesToRead < 8; i++) Thread.Sleep(10);
-            Launcher.Launcher.RaiseDataReceived(port);
+            Deliver(OpenPort(), request);
             return Read(count);
         }
 
@@ -147,7 +154,7 @@ namespace SCADA_symulator.Tests
         [InlineData("07 03 00 0A 00 06 E4 B3", "")]
         public void SlaveRules(string request, string reply)
         {
-            Assert.Equal(reply, Ask(request, Math.Max(reply.Length, 1)));
+            Assert.Equal(reply, Ask(request, Math.Max((reply.Length + 1) / 3, 1)));
         }
 
         [Fact]
@@ -157,9 +164,7 @@ namespace SCADA_symulator.Tests
             Get<CheckBox>("cbMaster").Checked = true;
             Get<Button>("btnWyślij").PerformClick();
             Assert.Equal("07 03 00 0A 00 06 E5 AC", Read(8));
-            line.Write(Hex("07 03 0C 00 0A 00 0B 00 0C 00 0D 00 0E 00 0F 87 9C"), 0, 17);
-            Thread.Sleep(100);
-            Launcher.Launcher.RaiseDataReceived(port);
+            Deliver(port, "07 03 0C 00 0A 00 0B 00 0C 00 0D 00 0E 00 0F 87 9C");
             WaitFor(() => Get<TextBox>("edKomunikaty").Text.Contains("<<"));
             Assert.Equal(">>   07 03 00 0A 00 06 E5 AC \r\n<<   07 03 0C 00 0A 00 0B 00 0C 00 0D 00 0E 00 0F 87 9C \r\n",
                 Get<TextBox>("edKomunikaty").Text);
