@@ -85,6 +85,25 @@ namespace SCADA_symulator.Tests
             }
         }
 
+        // clicks the button while a timer closes each MessageBox it shows; returns how many were closed
+        int ClickClosingMessageBoxes(string button)
+        {
+            int closed = 0;
+            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+                {
+                    f.Close();
+                    closed++;
+                }
+            };
+            closer.Start();
+            Get<Button>(button).PerformClick();
+            closer.Stop();
+            return closed;
+        }
+
         [Fact]
         public void StartListsStandInPortsAndShowsInputs()
         {
@@ -162,6 +181,10 @@ namespace SCADA_symulator.Tests
         {
             SerialPort port = OpenPort();
             Get<CheckBox>("cbMaster").Checked = true;
+            string typed = Get<TextBox>("edDoWyslania").Text;
+            Get<TextBox>("edDoWyslania").Text = "07 zz";
+            Assert.Equal(1, ClickClosingMessageBoxes("btnWyślij"));
+            Get<TextBox>("edDoWyslania").Text = typed;
             Get<Button>("btnWyślij").PerformClick();
             Assert.Equal("07 03 00 0A 00 06 E5 AC", Read(8));
             Deliver(port, "07 03 0C 00 0A 00 0B 00 0C 00 0D 00 0E 00 0F 87 9C");
@@ -191,22 +214,9 @@ namespace SCADA_symulator.Tests
             Show();
             FieldInfo field = typeof(Form1).GetField("Tablica", BindingFlags.NonPublic | BindingFlags.Instance);
             short[] before = (short[])((short[])field.GetValue(form)).Clone();
-            int closed = 0;
-            System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-            closer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
-                {
-                    f.Close();
-                    closed++;
-                }
-            };
-            closer.Start();
             Get<TextBox>("edAdr").Text = adr;
             Get<TextBox>("edWart").Text = value;
-            Get<Button>("btnUstaw").PerformClick();
-            closer.Stop();
-            Assert.Equal(1, closed);
+            Assert.Equal(1, ClickClosingMessageBoxes("btnUstaw"));
             Assert.Equal(before, (short[])field.GetValue(form));
         }
     }

@@ -274,9 +274,17 @@ namespace SCADA_symulator
             if (!seriallPort.IsOpen) return;
             ss = edDoWyslania.Text.Trim().Split(' ');
             bb = new byte[ss.Length + 2];
-            for (j = 0; j < ss.Length; j++)
+            try
             {
-                bb[j] = Convert.ToByte(ss[j], 16);
+                for (j = 0; j < ss.Length; j++)
+                {
+                    bb[j] = Convert.ToByte(ss[j], 16);
+                }
+            }
+            catch
+            {
+                MessageBox.Show("Błędny format danych");
+                return;
             }
             iWyslijRamke(bb);
 
