@@ -1,7 +1,7 @@
 // Stand-in for the serial driver's DataReceived notification. On Windows the driver
 // raises SerialPort.DataReceived when bytes arrive; Mono's SerialPort never does.
 // This launcher starts the program through its own entry point (Program.Main) and,
-// while the port that the form holds (field seriallPort) is open and bytes wait in it,
+// while the port that the form holds (field serialPort) is open and bytes wait in it,
 // raises that port's own DataReceived event, so Form1's handler runs through the
 // Designer's wiring. It creates no form and calls no Form1 method.
 using System;
@@ -27,7 +27,7 @@ namespace Launcher
         // the port that the form holds, as the Designer created it
         public static SerialPort PortOf(Form1 form)
         {
-            return (SerialPort)typeof(Form1).GetField("seriallPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            return (SerialPort)typeof(Form1).GetField("serialPort", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
         }
 
         // what the serial driver does on Windows: the port raises its own DataReceived event

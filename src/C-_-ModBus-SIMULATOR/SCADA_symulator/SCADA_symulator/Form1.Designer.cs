@@ -29,7 +29,7 @@ namespace SCADA_symulator
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.seriallPort = new System.IO.Ports.SerialPort(this.components);
+            this.serialPort = new System.IO.Ports.SerialPort(this.components);
             this.lbPortyCOM = new System.Windows.Forms.ListBox();
             this.btnOtworzPort = new System.Windows.Forms.Button();
             this.btnZamknijPort = new System.Windows.Forms.Button();
@@ -52,9 +52,9 @@ namespace SCADA_symulator
             this.cbBladCRC = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
             // 
-            // seriallPort
+            // serialPort
             // 
-            this.seriallPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.seriallPort_DataReceived);
+            this.serialPort.DataReceived += new System.IO.Ports.SerialDataReceivedEventHandler(this.serialPort_DataReceived);
             // 
             // lbPortyCOM
             // 
@@ -291,7 +291,7 @@ namespace SCADA_symulator
 
         #endregion
 
-        private System.IO.Ports.SerialPort seriallPort;
+        private System.IO.Ports.SerialPort serialPort;
         private System.Windows.Forms.ListBox lbPortyCOM;
         private System.Windows.Forms.Button btnOtworzPort;
         private System.Windows.Forms.Button btnZamknijPort;

@@ -40,7 +40,7 @@ namespace SCADA_symulator
             try
             {
                 OtworzPort();
-                if (seriallPort.IsOpen)
+                if (serialPort.IsOpen)
                 {
                     btnOtworzPort.Enabled = false;
                     btnZamknijPort.Enabled = true;
@@ -165,7 +165,7 @@ namespace SCADA_symulator
             boOdswierz = true;
             WyswietlTablice();
         }
-        private void seriallPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             int i;
             int bytesToRead = 300;
@@ -174,8 +174,8 @@ namespace SCADA_symulator
                 Thread.Sleep(10);
                 Application.DoEvents();
             }
-            byte[] b = new byte[seriallPort.BytesToRead];
-            seriallPort.Read(b, 0, b.Length);
+            byte[] b = new byte[serialPort.BytesToRead];
+            serialPort.Read(b, 0, b.Length);
             sRamki += RamkaToTxt(b, "<<","");
 
             if (!cbMaster.Checked)
@@ -271,7 +271,7 @@ namespace SCADA_symulator
             string []ss;
             byte[] bb;
             int j;
-            if (!seriallPort.IsOpen) return;
+            if (!serialPort.IsOpen) return;
             ss = edDoWyslania.Text.Trim().Split(' ');
             bb = new byte[ss.Length + 2];
             try
@@ -350,19 +350,19 @@ namespace SCADA_symulator
 
         private void OtworzPort()
         {
-            seriallPort.Close();
-            seriallPort.PortName = lbPortyCOM.SelectedItem.ToString( );
-            seriallPort.BaudRate = 9600;
-            seriallPort.Parity = Parity.None;
-            seriallPort.DataBits = 8;
-            seriallPort.StopBits = StopBits.One;
+            serialPort.Close();
+            serialPort.PortName = lbPortyCOM.SelectedItem.ToString( );
+            serialPort.BaudRate = 9600;
+            serialPort.Parity = Parity.None;
+            serialPort.DataBits = 8;
+            serialPort.StopBits = StopBits.One;
 
-            seriallPort.Open();
+            serialPort.Open();
         }
 
         private void ZamknijPort()
         {
-            seriallPort.Close();
+            serialPort.Close();
         }
 
         private int iWyslijRamke(byte[] Ramka)
@@ -382,7 +382,7 @@ namespace SCADA_symulator
                     Ramka[Ramka.Length - 1] = (byte)(Ramka[Ramka.Length - 1] + 7);
                 }
 
-                seriallPort.Write(Ramka, 0, Ramka.Length);
+                serialPort.Write(Ramka, 0, Ramka.Length);
                 sRamki += RamkaToTxt(Ramka, ">>","");
             }
             catch (Exception exc)
@@ -412,11 +412,11 @@ namespace SCADA_symulator
         private void WyczyscBufor()
         {
             int i;
-            int ile = seriallPort.BytesToRead;
+            int ile = serialPort.BytesToRead;
             if (ile > 0)
                 for (i = 0; i < ile; i++)
                 {
-                    seriallPort.ReadByte();
+                    serialPort.ReadByte();
                 }
         }
 
