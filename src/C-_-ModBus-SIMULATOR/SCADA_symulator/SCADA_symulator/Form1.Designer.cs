@@ -73,7 +73,7 @@ namespace SCADA_symulator
             this.btnOtworzPort.TabIndex = 1;
             this.btnOtworzPort.Text = "Otworz port";
             this.btnOtworzPort.UseVisualStyleBackColor = true;
-            this.btnOtworzPort.Click += new System.EventHandler(this.button1_Click);
+            this.btnOtworzPort.Click += new System.EventHandler(this.btnOtworzPort_Click);
             // 
             // btnZamknijPort
             // 
@@ -254,7 +254,7 @@ namespace SCADA_symulator
             this.cbBladCRC.TabIndex = 19;
             this.cbBladCRC.Text = "Błąd CRC";
             this.cbBladCRC.UseVisualStyleBackColor = true;
-            this.cbBladCRC.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.cbBladCRC.CheckedChanged += new System.EventHandler(this.cbBladCRC_CheckedChanged);
             // 
             // Form1
             // 

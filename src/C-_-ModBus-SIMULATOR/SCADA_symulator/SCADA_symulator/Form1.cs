@@ -35,7 +35,7 @@ namespace SCADA_symulator
             WyswietlTablice();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnOtworzPort_Click(object sender, EventArgs e)
         {
             try
             {
@@ -321,7 +321,7 @@ namespace SCADA_symulator
             }
         }
 
-         private void checkBox1_CheckedChanged(object sender, EventArgs e)
+         private void cbBladCRC_CheckedChanged(object sender, EventArgs e)
         {
 
         }
