@@ -168,8 +168,8 @@ namespace SCADA_symulator
         private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             int i;
-            int bytesToRead = 300;
-            for (i = 0; i < (0.1 * bytesToRead); i++)
+            int czasOczekiwaniaMs = 300;
+            for (i = 0; i < (0.1 * czasOczekiwaniaMs); i++)
             {
                 Thread.Sleep(10);
                 Application.DoEvents();
