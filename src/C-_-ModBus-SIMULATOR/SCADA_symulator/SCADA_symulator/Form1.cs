@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
@@ -83,7 +82,7 @@ namespace SCADA_symulator
                 {
                     txtWejsciaAnalogowe.Text += "[" + i + "]  " +
                                                 Tablica[i].ToString("X4") + " = " +
-                           (((int)(Tablica[i] >> 5)) + 0.03125 * ((Tablica[i]) & 31)).ToString("F2") + "\r\n";
+                           ((Tablica[i] >> 5) + 0.03125 * ((Tablica[i]) & 31)).ToString("F2") + "\r\n";
                 }
             }
             txtWejsciaAnalogowe.Text += "\r\nWejścia cyfrowe \r\n";
@@ -330,7 +329,6 @@ namespace SCADA_symulator
 
         private void CzytajPorty()
         {
-            List<string> Porty = new List<string>();
             lbPortyCOM.Items.Clear();
            
             foreach (String s in SerialPort.GetPortNames())
