@@ -391,16 +391,16 @@ namespace SCADA_symulator
         }
 
 
-        private string RamkaToTxt(byte[] Ramka, String lan, string lan2)
+        private string RamkaToTxt(byte[] Ramka, String przedrostek, string przyrostek)
         {
             string s;
             int ii;
-            s = lan + "   ";
+            s = przedrostek + "   ";
             for (ii = 0; ii < Ramka.Length; ii++)
             {
                 s += Ramka[ii].ToString("X2") + " ";
             }
-            s += lan2 + "\r\n";
+            s += przyrostek + "\r\n";
             System.Windows.Forms.Application.DoEvents();
             return s;
         }
